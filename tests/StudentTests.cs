@@ -80,13 +80,14 @@ namespace Tests
                 DBHelper.MakeInParam("@age", DbType.Int32, 4, 30) }, CommandType.Text);
 
             string sql = "select Sex, Age from student where Name = @name";
-            using (IDataReader reader = DBHelper.ExecuteReader(sql, new DbParameter[] { DBHelper.MakeInParam("@name", DbType.String, 50, name) }, CommandType.Text))
+            DbParameter[] byName = { DBHelper.MakeInParam("@name", DbType.String, 50, name) };
+            using (IDataReader reader = DBHelper.ExecuteReader(sql, byName, CommandType.Text))
             {
                 Assert.True(reader.Read());
                 Assert.Equal("Male", reader.GetString(0));
                 Assert.Equal(30, reader.GetInt32(1));
             }
-            DataSet dataSet = DBHelper.ExecuteDataSet(sql, new DbParameter[] { DBHelper.MakeInParam("@name", DbType.String, 50, name) }, CommandType.Text);
+            DataSet dataSet = DBHelper.ExecuteDataSet(sql, byName, CommandType.Text);
             Assert.Equal(30, dataSet.Tables[0].Rows.Cast<DataRow>().Single()["Age"]);
         }
 
