@@ -38,13 +38,13 @@ namespace DBUtility
         {
             // The command is disposed when the call returns; output parameter values can still be
             // read from the caller's DbParameter objects.
-            using (DbCommand dbCommandWrapper = CreateCommand(procName, param,commandType))
+            using (DbCommand dbCommand = CreateCommand(procName, param,commandType))
             {
-                db.ExecuteNonQuery(dbCommandWrapper);
+                db.ExecuteNonQuery(dbCommand);
                 // Clearing detaches the caller's DbParameter objects from this command so the same
                 // array can be added to another command; a parameter already owned by a collection
                 // cannot be added to a second one.
-                dbCommandWrapper.Parameters.Clear();
+                dbCommand.Parameters.Clear();
 
             }
 
@@ -76,12 +76,12 @@ namespace DBUtility
         {
             IDataReader idr;
 
-            using (DbCommand dbCommandWrapper = CreateCommand(procName, param,commandType))
+            using (DbCommand dbCommand = CreateCommand(procName, param,commandType))
             { 
                 // The reader is returned after the command is disposed, so the caller owns the
                 // reader and must close it to release its connection.
-                idr=db.ExecuteReader(dbCommandWrapper);
-                dbCommandWrapper.Parameters.Clear();
+                idr=db.ExecuteReader(dbCommand);
+                dbCommand.Parameters.Clear();
 
             }
             return idr;
@@ -107,11 +107,11 @@ namespace DBUtility
         public static DataSet ExecuteDataSet(string procName, DbParameter[] param, CommandType commandType)
         {
             DataSet ds = new DataSet();
-            using (DbCommand dbCommandWrapper = CreateCommand(procName, param,commandType))
+            using (DbCommand dbCommand = CreateCommand(procName, param,commandType))
             {
                 // The new DataSet made above is replaced by the one the library returns.
-                ds = db.ExecuteDataSet(dbCommandWrapper);
-                dbCommandWrapper.Parameters.Clear();
+                ds = db.ExecuteDataSet(dbCommand);
+                dbCommand.Parameters.Clear();
 
             }
             return ds;
