@@ -19,7 +19,7 @@ namespace DBUtility
         #region EnterpriseLibrary
 
          /// <summary>
-        /// 1运行不带参数且无返回值的SP
+        /// 运行不带参数且无返回值的SP
         /// </summary>
         /// <param name="procName">SP名称</param>
         /// <param name="commandType">SQL语句，存贮过程</param>
@@ -29,7 +29,7 @@ namespace DBUtility
 
         }
         /// <summary>
-        /// 2运行带参数且无返回值的SP
+        /// 运行带参数且无返回值的SP
         /// </summary>
         /// <param name="procName">SP名称</param>
         /// <param name="param">参数数组</param>
@@ -55,7 +55,7 @@ namespace DBUtility
 
         #region 返回datareader
         /// <summary>
-        /// 3运行不带参数的SP并返回datareader
+        /// 运行不带参数的SP并返回datareader
         /// </summary>
         /// <param name="procName">SP名称</param>
         /// <param name="commandType">SQL语句，存贮过程</param>
@@ -66,7 +66,7 @@ namespace DBUtility
 
         }
         /// <summary>
-        /// 4运行带参数的SP并返回datareader
+        /// 运行带参数的SP并返回datareader
         /// </summary>
         /// <param name="procName">SP名称</param>
         /// <param name="param">参数数组</param>
@@ -88,7 +88,7 @@ namespace DBUtility
         }
 
         /// <summary>
-        /// 5运行不带参数的SP并返回dataset
+        /// 运行不带参数的SP并返回dataset
         /// </summary>
         /// <param name="procName">SP名称</param>
         /// <param name="commandType">SQL语句，存贮过程</param>
@@ -98,7 +98,7 @@ namespace DBUtility
           return ExecuteDataSet(procName, null,commandType);
         }
         /// <summary>
-        /// 6运行带参数的SP并返回dataset
+        /// 运行带参数的SP并返回dataset
         /// </summary>
         /// <param name="procName">SP名称</param>
         /// <param name="param">参数数组</param>
