@@ -22,8 +22,7 @@ namespace BLL
         /// </summary>
         public StudentInfo GetStudentByPkId(int pkId)
         {
-             StudentInfo student = dal.GetStudentByPkId(pkId);
-            return student;
+            return dal.GetStudentByPkId(pkId);
         }
 
         public IList<StudentInfo> GetStudent()

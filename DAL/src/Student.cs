@@ -85,10 +85,8 @@ namespace DAL
         /// </summary>
         public DataSet GetStudentA()
         {
-            DataSet dataSet = new DataSet();
             string sql = "select * from student";
-            dataSet = DBHelper.ExecuteDataSet(sql, CommandType.Text);
-            return dataSet;
+            return DBHelper.ExecuteDataSet(sql, CommandType.Text);
         }
     }
 }

@@ -106,10 +106,9 @@ namespace DBUtility
         /// <returns>information for the results returned</returns>
         public static DataSet ExecuteDataSet(string procName, DbParameter[] param, CommandType commandType)
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             using (DbCommand dbCommand = CreateCommand(procName, param,commandType))
             {
-                // The new DataSet made above is replaced by the one the library returns.
                 ds = db.ExecuteDataSet(dbCommand);
                 dbCommand.Parameters.Clear();
 
