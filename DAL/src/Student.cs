@@ -21,7 +21,7 @@ namespace DAL
                                         DBHelper.MakeOutParam("@pkId",DbType.Int32,4,student.PkId),
                                         DBHelper.MakeInParam("@name",DbType.String,50,student.Name),
                                         DBHelper.MakeInParam("@sex",DbType.String,50,student.Sex),
-                                        DBHelper.MakeInParam("age",DbType.Int32,4,student.Age)
+                                        DBHelper.MakeInParam("@age",DbType.Int32,4,student.Age)
                                    };
 
             // The procedure is called only for a student whose key is still 0. Any other key
