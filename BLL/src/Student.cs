@@ -13,7 +13,7 @@ namespace BLL
        /// </summary>
        private static readonly DAL.Student dal = new DAL.Student();
 
-        public void Insert(Model.StudentInfo student) {
+        public void Insert(StudentInfo student) {
             dal.Insert(student);
         }
 
